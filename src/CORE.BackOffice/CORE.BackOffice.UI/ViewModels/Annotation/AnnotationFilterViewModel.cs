@@ -1,0 +1,19 @@
+namespace CORE.BackOffice.UI.ViewModels.Annotation
+{
+    using CORE.CrossCutting;
+    using System.ComponentModel.DataAnnotations;
+
+    public class AnnotationFilterViewModel : BaseViewModel
+    {
+        public AnnotationFilterViewModel()
+        {
+
+        }
+        [Display(Name = "Id")]
+        public int IdAnnotation { get; set; }
+        [Display(Name = "Nome")]
+        public string Name { get; set; }
+        [Display(Name = "Descrição")]
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,19 @@
+namespace CORE.BackOffice.UI.ViewModels.ConfigurationKey
+{
+    using CORE.CrossCutting;
+    using System.ComponentModel.DataAnnotations;
+
+    public class ConfigurationKeyFilterViewModel : BaseViewModel
+    {
+        public ConfigurationKeyFilterViewModel()
+        {
+
+        }
+
+        [Display(Name = "Nome")]
+        public string Nome { get; set; }
+        [Display(Name = "Descrição")]
+        public string Descricao { get; set; }
+
+    }
+}

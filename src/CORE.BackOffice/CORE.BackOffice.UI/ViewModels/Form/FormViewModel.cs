@@ -1,7 +1,6 @@
 namespace CORE.BackOffice.UI.ViewModels.Form
 {
     using CORE.CrossCutting;
-    using Domain.Entities;
     using System.ComponentModel.DataAnnotations;
 
     public class FormViewModel : BaseViewModel

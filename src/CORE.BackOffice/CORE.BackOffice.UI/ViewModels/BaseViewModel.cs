@@ -1,0 +1,6 @@
+namespace CORE.BackOffice.UI.ViewModels
+{
+    public class BaseViewModel
+    {
+    }
+}
